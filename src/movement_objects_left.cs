@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class movement_objects_left : MonoBehaviour {
+	
+	void FixedUpdate(){
+		
+	}
+}
