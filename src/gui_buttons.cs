@@ -70,9 +70,6 @@ public class gui_buttons : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			Application.Quit ();
 		}
-	}
-	
-	void FixedUpdate(){
 		
 		//Zodat de gui niet in het begin verschijnen
 		if (Input.GetMouseButtonDown (0)  && runonce == false ) {
@@ -83,6 +80,9 @@ public class gui_buttons : MonoBehaviour {
 			distance.transform.position = new Vector3(0.8f, 0.95f, 0.0f);
 			
 		}
+	}
+	
+	void FixedUpdate(){
 		
 		//-----afstand ophalen-----
 		float afstand = spin.transform.position.x;

@@ -23,11 +23,13 @@ public class movement_spider_swipe : MonoBehaviour {
 	//variabelen van swipe
 	Vector3 spdX = new Vector3();
 	
+	// Input holds a press or release for one rendered frame, so it is read in Update.
+	void Update (){
+		Swipe();
+	}
+	
 	void FixedUpdate (){
 		
-		Swipe();
-		
-
 		if (firstclick == true) {
 			
 			// Drains 0.0008 per physics step. At the default 0.02 s step, going from 1 to below

@@ -82,7 +82,7 @@ public class JobTests : IDisposable {
 	[Fact]
 	public void HealthBarDrainsFromTheArmingRelease() {
 		Assert.Contains("fullTex 266", Run("down 400 300", "wait 10"));
-		Assert.Contains("fullTex 260", Run("up 400 300", "wait 9"));
+		Assert.Contains("fullTex 260", Run("up 400 300", "wait 10"));
 	}
 
 	[Fact]
@@ -128,7 +128,7 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void SpiderTiltsWithItsVerticalSpeed() {
-		Assert.Contains("tilt 30 ", Start("down 100 100", "up 400 400", "wait 1"));
+		Assert.Contains("tilt 30 ", Start("down 100 100", "up 400 400", "wait 2"));
 	}
 
 	[Fact]
@@ -146,7 +146,7 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void CameraFollowsTheSpiderWithItsOffset() {
-		Assert.Contains("camera 24 | spider 20.4,0 ", Start("down 100 300", "up 700 300", "wait 50"));
+		Assert.Contains("camera 24 | spider 20.4,0 ", Start("down 100 300", "up 700 300", "wait 51"));
 	}
 
 	[Fact]
@@ -160,8 +160,9 @@ public class JobTests : IDisposable {
 
 	[Fact]
 	public void HudShowsOnTheFirstPressAndCounts() {
-		Assert.DoesNotContain("Time", Start());
-		string screen = Run("down 100 300", "up 700 300", "wait 50");
+		Assert.DoesNotContain("Time", Run("wait 1"));
+		Assert.Contains("\"Best time: 0\"", Run("down 400 300"));
+		string screen = Run("up 400 300", "down 100 300", "up 700 300", "wait 50");
 		Assert.Contains("\"Best time: 0\"", screen);
 		Assert.Contains("\"Time: 1.06\"", screen);
 		Assert.Contains("\"Distance: 20\"", screen);
