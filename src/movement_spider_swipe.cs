@@ -21,7 +21,7 @@ public class movement_spider_swipe : MonoBehaviour {
 	public Vector2 size = new Vector2(256,256);
 
 	//variabelen van swipe
-	Vector3 spdX = new Vector3();
+	Vector3 snelheid = new Vector3();
 	
 	// Input holds a press or release for one rendered frame, so it is read in Update.
 	void Update (){
@@ -101,23 +101,23 @@ public class movement_spider_swipe : MonoBehaviour {
 		float boogy = (secondPressPos.y-firstPressPos.y) / 30;
 		
 		//x,y tesamen nemen en terug in een variabel steken
-		float boogancjb = (boogx+boogy)/200;
+		float boogxy = (boogx+boogy)/200;
 		
 		
 			//vooral de y as mag geen vreemde waarden opnemen
-			if (boogancjb > 0.0f)
+			if (boogxy > 0.0f)
 			{
-				Debug.Log(boogancjb.ToString());
-				spdX.x = boogx;
-				spdX.y = boogy;
+				Debug.Log(boogxy.ToString());
+				snelheid.x = boogx;
+				snelheid.y = boogy;
 				GameObject spin = GameObject.Find("Spider");
 				
 				//-----snelheid-----
 				//snelheid waarde beperken
-				if (spdX.x > 20){
-					spdX.x = 20;
+				if (snelheid.x > 20){
+					snelheid.x = 20;
 				}
-				spin.rigidbody2D.velocity = spdX;
+				spin.rigidbody2D.velocity = snelheid;
 			}
 			
 		} else {
