@@ -27,7 +27,7 @@ public class movement_spider_fly : MonoBehaviour {
 	
 	///collider ophalen en object aanspreken zodat van verschillende waarden kan oproepen
 	void OnTriggerEnter2D (Collider2D collider) {
-		movement_spider_swipe spingetije = sethp.GetComponent<movement_spider_swipe>();
+		movement_spider_swipe swipe = sethp.GetComponent<movement_spider_swipe>();
 		
 		switch (collider.tag)
 		{
@@ -35,31 +35,31 @@ public class movement_spider_fly : MonoBehaviour {
 				Debug.Log("Enter collider");
 				// Each HP tag adds a fixed share: HP5 adds 0.025, up to 0.125 for HP25. Values
 				// above 1 are clamped when the bar is drawn.
-				spingetije.progress += 0.025f;
+				swipe.progress += 0.025f;
 				Destroy(collider.gameObject);
 				break;
 			
 			case "HP10":
 				Debug.Log("Enter collider");
-				spingetije.progress += 0.050f;
+				swipe.progress += 0.050f;
 				Destroy(collider.gameObject);
 				break;
 			
 			case "HP15":
 				Debug.Log("Enter collider");
-				spingetije.progress += 0.075f;
+				swipe.progress += 0.075f;
 				Destroy(collider.gameObject);
 				break;
 			
 			case "HP20":
 				Debug.Log("Enter collider");
-				spingetije.progress += 0.100f;
+				swipe.progress += 0.100f;
 				Destroy(collider.gameObject);
 				break;
 
 			case "HP25":
 				Debug.Log("Enter collider");
-				spingetije.progress += 0.125f;
+				swipe.progress += 0.125f;
 				Destroy(collider.gameObject);
 				break;
 
